@@ -1,0 +1,1 @@
+public class Player3Controller : Player1Controller { }

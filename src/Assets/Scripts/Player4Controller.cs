@@ -1,0 +1,1 @@
+public class Player4Controller : Player1Controller { }
