@@ -442,7 +442,7 @@ public class Player3SelectionScript : MonoBehaviour
             selected = primarySkinRight;
             selected.GetComponent<Image>().color = highlightedColor;
             xPos = 2;
-            yPos = 4;
+            yPos = 5;
             timer = 0;
 
             PlayerPrefs.SetInt("P3PrimarySkinIndex", primarySkinIndex);
