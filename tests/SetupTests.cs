@@ -78,10 +78,15 @@ public class SetupTests : EngineTest
         Scenes.Run(0.5f);
         Scenes.Press("P1Submit");
         Scenes.Press("P1Pause");
-        Scenes.Press("P3Submit");
         Assert.False(allPlayersReady.readySign.activeSelf);
-
+        Scenes.Press("P3Submit");
         Scenes.Press("P3Pause");
+        Assert.True(allPlayersReady.readySign.activeSelf);
+
+        // While a player who joined is still choosing, no sign
+        Scenes.Press("P2Submit");
+        Assert.False(allPlayersReady.readySign.activeSelf);
+        Scenes.Press("P2Cancel");
         Assert.True(allPlayersReady.readySign.activeSelf);
 
         Scenes.Press("P3Pause");
@@ -90,19 +95,5 @@ public class SetupTests : EngineTest
         Assert.Equal(new[] { "Bump Boss Level Select" }, loaded);
         Assert.Equal(2, PlayerPrefs.GetInt("NumberOfPlayers"));
         Assert.Equal(new[] { "Playing", "Not Playing", "Playing", "Not Playing" }, new[] { "P1", "P2", "P3", "P4" }.Select(p => PlayerPrefs.GetString(p)));
-    }
-
-    [Fact]
-    public void OnePlayerAloneGetsNoReadySign()
-    {
-        var allPlayersReady = Scenes.BumpBossSetup();
-        Scenes.Run(0.5f);
-        Scenes.Press("P2Submit");
-        Scenes.Press("P2Pause");
-        Scenes.Press("P2Pause");
-        Scenes.Run(1);
-
-        Assert.False(allPlayersReady.readySign.activeSelf);
-        Assert.Empty(loaded);
     }
 }

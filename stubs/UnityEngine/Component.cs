@@ -7,9 +7,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-
-        // Told when its object is turned off
-        internal virtual void OnDisable() { }
     }
 
     public class Behaviour : Component

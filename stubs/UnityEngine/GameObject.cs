@@ -25,14 +25,7 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public void SetActive(bool value)
-        {
-            if (activeSelf && !value)
-            {
-                components.ForEach(component => component.OnDisable());
-            }
-            activeSelf = value;
-        }
+        public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 

@@ -33,9 +33,6 @@ namespace UnityEngine.EventSystems
         public static EventSystem current => Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<EventSystem>()).FirstOrDefault(e => e != null);
 
         public void SetSelectedGameObject(GameObject selected) => this.selected = selected;
-
-        // Turned off and on again, it starts over from its first selection
-        internal override void OnDisable() => selected = null;
     }
 }
 
