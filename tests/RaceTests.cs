@@ -1,6 +1,7 @@
 using System.Linq;
 using TMPro;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class RaceTests : EngineTest
@@ -100,6 +101,10 @@ public class RaceTests : EngineTest
         Assert.Equal(1.5f, trigger.timeToFall);
         Engine.RunFrame(60);
         Assert.Equal(0.5f, trigger.timeToFall);
+
+        // Played again, the race starts over with the full wait
+        SceneManager.LoadScene("Race Level");
+        Assert.Equal(3, Section().trigger.timeToFall);
     }
 
     [Fact]

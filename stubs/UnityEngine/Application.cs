@@ -9,6 +9,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
+        public static float timeSinceLevelLoad { get; internal set; }
         public static float deltaTime { get; internal set; }
     }
 

@@ -15,6 +15,7 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
+            Time.timeSinceLevelLoad += deltaTime;
 
             foreach (var script in Running(false).Where(script => !script.awoken))
             {
@@ -48,6 +49,7 @@ namespace UnityEngine
         {
             objects.ForEach(o => o.ended = true);
             objects = new List<GameObject>();
+            Time.timeSinceLevelLoad = 0;
         }
 
         // A fresh scene, time, input and PlayerPrefs

@@ -18,11 +18,11 @@ public class TriggerCheckerScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(timeToFall != 1.5f && Time.time > 60)
+        if(timeToFall != 1.5f && Time.timeSinceLevelLoad > 60)
         {
             timeToFall = 1.5f;
         }
-        if(timeToFall != .5f && Time.time > 120)
+        if(timeToFall != .5f && Time.timeSinceLevelLoad > 120)
         {
             timeToFall = .5f;
         }
