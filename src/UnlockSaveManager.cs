@@ -158,6 +158,7 @@ public class UnlockSaveManager : MonoBehaviour
             maxPrimaryColors >= primaryColorArrayLength - 1 && maxSecondaryColors >= secondaryColorArrayLength - 1)
         {
             unlockValue = 4;
+            winnerText.SetActive(true); // Nothing left to unlock, so no panel: the winner text stays
         }
 
         switch(unlockValue)

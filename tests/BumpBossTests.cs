@@ -127,8 +127,11 @@ public class BumpBossTests : EngineTest
     {
         File.WriteAllText(SaveFile, "{\"primarySkinIndexMax\":4,\"secondarySkinIndexMax\":4,\"primaryColorIndexMax\":7,\"secondaryColorIndexMax\":" + secondaryColorsBefore + ",\"numberOfGamesPlayed\":2}");
 
-        var unlocks = Match().GetComponent<UnlockSaveManager>();
+        var gameManager = Match();
+        var unlocks = gameManager.GetComponent<UnlockSaveManager>();
 
+        Assert.Equal(unlockText == "", gameManager.winnerText.activeSelf);
+        Assert.Contains("\"numberOfGamesPlayed\":0", File.ReadAllText(SaveFile));
         Assert.Equal(new[] { 4, 4, 7, secondaryColorsAfter }, new[] { unlocks.maxPrimarySkins, unlocks.maxSecondarySkins, unlocks.maxPrimaryColors, unlocks.maxSecondaryColors });
         Assert.Equal(unlockText != "", unlocks.unlockPanel.activeSelf);
         Assert.Equal(unlockText, unlocks.unlockText.GetComponent<TextMeshProUGUI>().text);
