@@ -102,7 +102,11 @@ public class SetRaceCameraSizes : MonoBehaviour
 
         if(p4A)
         {
-            if(playerOrder[1] == null)
+            if(playerOrder[0] == null)
+            {
+                playerOrder[0] = p4Cam;
+            }
+            else if(playerOrder[1] == null)
             {
                 playerOrder[1] = p4Cam;
             }

@@ -6,21 +6,26 @@ using Xunit;
 
 public class RaceTests : EngineTest
 {
-    [Fact]
-    public void OnlyThePlayingPlayersCamerasShareTheScreenInOrder()
+    [Theory]
+    [InlineData(false, true, false, true)]
+    [InlineData(false, false, false, true)]
+    public void OnlyThePlayingPlayersCamerasShareTheScreenInOrder(params bool[] playing)
     {
-        PlayerPrefs.SetInt("NumberOfPlayers", 2);
-        PlayerPrefs.SetString("P2", "Playing");
-        PlayerPrefs.SetString("P4", "Playing");
+        PlayerPrefs.SetInt("NumberOfPlayers", playing.Count(isPlaying => isPlaying));
+        for (int player = 1; player <= 4; player++)
+        {
+            PlayerPrefs.SetString("P" + player, playing[player - 1] ? "Playing" : "Not Playing");
+        }
         var cameraSizes = new GameObject("Race Cameras").AddComponent<SetRaceCameraSizes>();
         var cameras = new[] { "P1", "P2", "P3", "P4" }.Select(player => Scenes.Part<Camera>(player + " Camera")).ToArray();
         (cameraSizes.p1Cam, cameraSizes.p2Cam, cameraSizes.p3Cam, cameraSizes.p4Cam) = (cameras[0].gameObject, cameras[1].gameObject, cameras[2].gameObject, cameras[3].gameObject);
 
         Engine.RunFrame(0.1f);
 
-        Assert.Equal(new[] { false, true, false, true }, cameras.Select(camera => camera.gameObject.activeSelf));
-        Assert.Equal(new Rect(0, 0, 0.5f, 1), cameras[1].rect);
-        Assert.Equal(new Rect(0.5f, 0, 0.5f, 1), cameras[3].rect);
+        var shown = cameras.Where(camera => camera.gameObject.activeSelf).ToArray();
+        var width = 1f / shown.Length;
+        Assert.Equal(playing, cameras.Select(camera => camera.gameObject.activeSelf));
+        Assert.Equal(shown.Select((camera, slot) => new Rect(slot * width, 0, width, 1)), shown.Select(camera => camera.rect));
     }
 
     [Fact]
