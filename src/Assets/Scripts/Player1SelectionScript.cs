@@ -110,7 +110,7 @@ public class Player1SelectionScript : MonoBehaviour
 
         // Set all buttons to color of unselected
         primarySkinLeft.GetComponent<Image>().color = normalColor;
-        primarySkinLeft.GetComponent<Image>().color = normalColor;
+        secondarySkinRight.GetComponent<Image>().color = normalColor;
         secondarySkinLeft.GetComponent<Image>().color = normalColor;
         primaryColorRight.GetComponent<Image>().color = normalColor;
         primaryColorLeft.GetComponent<Image>().color = normalColor;
@@ -380,7 +380,7 @@ public class Player1SelectionScript : MonoBehaviour
     {
         // Change buttons and their colors
         buttonPressed = false;
-        if (yPos > 2)
+        if (selected != acceptButtonImage && selected != backButtonImage)
         {
             selected.gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
@@ -544,7 +544,7 @@ public class Player1SelectionScript : MonoBehaviour
     public void SecondarySkinIndexDecrease()
     {
         secondarySkinIndex--;
-        if (secondarySkinIndex == 0)
+        if (secondarySkinIndex <= 0)
         {
             playerBallStripePreview.GetComponent<MeshRenderer>().enabled = false;
         }

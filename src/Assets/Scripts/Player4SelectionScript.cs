@@ -379,7 +379,7 @@ public class Player4SelectionScript : MonoBehaviour
 	{
 		//Resets hilighted button to natural scale
 		buttonPressed = false;
-		if (yPos > 2)
+		if (selected != acceptButtonImage && selected != backButtonImage)
 		{
 			selected.gameObject.transform.localScale = new Vector3 (	1,
 																		1,
@@ -564,7 +564,7 @@ public class Player4SelectionScript : MonoBehaviour
 	public void SecondarySkinIndexDecrease ()
 	{
 		secondarySkinIndex--;
-		if (secondarySkinIndex == 0)
+		if (secondarySkinIndex <= 0)
 		{
 			playerBallStripePreview.GetComponent<MeshRenderer>().enabled = false;
 		}

@@ -360,7 +360,7 @@ public class Player3SelectionScript : MonoBehaviour
     void ChooseNewButton()
     {
         buttonPressed = false;
-        if (yPos > 2)
+        if (selected != acceptButtonImage && selected != backButtonImage)
         {
             selected.gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
@@ -519,7 +519,7 @@ public class Player3SelectionScript : MonoBehaviour
     {
         secondarySkinIndex = secondarySkinIndex - 1;
 
-        if (secondarySkinIndex == 0)
+        if (secondarySkinIndex <= 0)
         {
             playerBallStripePreview.GetComponent<MeshRenderer>().enabled = false;
         }

@@ -407,7 +407,7 @@ public class Player2SelectionScript : MonoBehaviour
     {
         buttonPressed = false;    //stops the buttons from being pressed
 
-        if (yPos > 2)
+        if (selected != acceptButtonImage && selected != backButtonImage)
         {
             selected.gameObject.transform.localScale = new Vector3(1, 1, 1);
 
