@@ -7,7 +7,7 @@ public class StartRaceCountdownScript : MonoBehaviour
     public GameObject startRaceText;
     public GameObject[] players;
 
-    private int startFontFize;
+    private int startFontSize;
 
     private AudioSource sounds;
     public AudioClip start321Sound;
@@ -23,7 +23,7 @@ public class StartRaceCountdownScript : MonoBehaviour
             players[i].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
         }
 
-        startFontFize = (int)startRaceText.GetComponent<TextMeshProUGUI>().fontSize;
+        startFontSize = (int)startRaceText.GetComponent<TextMeshProUGUI>().fontSize;
     }
 
     // Update is called once per frame
@@ -40,7 +40,7 @@ public class StartRaceCountdownScript : MonoBehaviour
         sounds.Play();
 
         startRaceText.GetComponent<TextMeshProUGUI>().text = "" + 3;
-        startRaceText.GetComponent<TextMeshProUGUI>().fontSize = startFontFize;
+        startRaceText.GetComponent<TextMeshProUGUI>().fontSize = startFontSize;
         startRaceText.GetComponent<TextMeshProUGUI>().color = new Color(1, 1, 1, 1);
     }
 
@@ -50,7 +50,7 @@ public class StartRaceCountdownScript : MonoBehaviour
         sounds.Play();
 
         startRaceText.GetComponent<TextMeshProUGUI>().text = "" + 2;
-        startRaceText.GetComponent<TextMeshProUGUI>().fontSize = startFontFize;
+        startRaceText.GetComponent<TextMeshProUGUI>().fontSize = startFontSize;
         startRaceText.GetComponent<TextMeshProUGUI>().color = new Color(1, 1, 1, 1);
     }
 
@@ -60,7 +60,7 @@ public class StartRaceCountdownScript : MonoBehaviour
         sounds.Play();
 
         startRaceText.GetComponent<TextMeshProUGUI>().text = "" + 1;
-        startRaceText.GetComponent<TextMeshProUGUI>().fontSize = startFontFize;
+        startRaceText.GetComponent<TextMeshProUGUI>().fontSize = startFontSize;
         startRaceText.GetComponent<TextMeshProUGUI>().color = new Color(1, 1, 1, 1);
     }
 
@@ -70,7 +70,7 @@ public class StartRaceCountdownScript : MonoBehaviour
         sounds.Play();
 
         startRaceText.GetComponent<TextMeshProUGUI>().text = "Go!";
-        startRaceText.GetComponent<TextMeshProUGUI>().fontSize = startFontFize;
+        startRaceText.GetComponent<TextMeshProUGUI>().fontSize = startFontSize;
         startRaceText.GetComponent<TextMeshProUGUI>().color = new Color(1, 1, 1, 1);
     }
 
