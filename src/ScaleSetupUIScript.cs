@@ -7,7 +7,7 @@ public class ScaleSetupUIScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        float screenScale = ((float)Screen.width / (float)Screen.height) / (16.0f / 9.0f);
+        float screenScale = ((float)Screen.width / Screen.height) / (16.0f / 9.0f);
         canvasObject.transform.localScale = new Vector3(screenScale, 1, 1);
     }
 

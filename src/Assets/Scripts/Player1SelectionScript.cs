@@ -37,7 +37,7 @@ public class Player1SelectionScript : MonoBehaviour
 
     [Space(10)]
     [Header("Material arrays")]
-    [Tooltip(("Arrays that hold the materials and meshes for the buttons to relate to.\nRight increases array index, left decreases"))]
+    [Tooltip("Arrays that hold the materials and meshes for the buttons to relate to.\nRight increases array index, left decreases")]
     public int primaryIndex;
     public int secondaryIndex;
     public Material[] materials;
